@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class rockettrigger : MonoBehaviour
+{
+    // Start is called before the first frame update
+    public Gamemanager gm;
+    public bool colide;
+    void Start()
+    {
+        gm = GetComponent<Gamemanager>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        transform.position -= Vector3.forward * Time.deltaTime * 40;
+    }
+    private void OnTriggerEnter(Collider other)
+    {
+        if (!colide)
+        {
+            colide = true;
+            if (other.transform.tag == "player"&& FindObjectOfType<damageplayer>().health>0)
+            {
+                FindObjectOfType<Gamemanager>().rocket += 5;
+                Destroy(gameObject);
+            }
+        }
+        if(other.transform.tag == "falto")
+        {
+            Destroy(gameObject);
+        }
+    }
+}
