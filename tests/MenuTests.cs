@@ -69,6 +69,7 @@ public class MenuTests : GameTest
         Assert.Equal("diamonds \"150\"", Line(first, "diamonds"));
         Assert.Null(Line(first, "locked"));
         Assert.Equal("play button", Line(first, "play"));
+        Assert.Equal("0,1,1,1", PlayerPrefs.GetString("carslock"));
         string locked = Play("click Levellock.nextclick\nshow");
         Assert.NotNull(Line(locked, "car1"));
         Assert.Null(Line(locked, "car0"));
@@ -117,6 +118,7 @@ public class MenuTests : GameTest
         Assert.NotNull(Line(first, "gunlock1"));
         Assert.NotNull(Line(first, "equipped0"));
         Assert.Equal(2, Count(first, "gun0"));
+        Assert.Equal(1, PlayerPrefs.GetInt("gunlock"));
         string bought = Play("click SelectgunS.gunselectclik 1\nshow");
         Assert.Equal("coins \"100\"", Line(bought, "coins"));
         Assert.Null(Line(bought, "gunlock1"));
@@ -152,7 +154,8 @@ public class MenuTests : GameTest
         string next = Play("click Selectguns.nextbtnclick\nshow");
         Assert.NotNull(Line(next, "buygun"));
         Assert.Null(Line(next, "equipgun"));
-        Assert.Equal(1, Count(next, "wgun1") + Count(next, "wgun0") + Count(next, "wgun2"));
+        Assert.NotNull(Line(next, "wgun1"));
+        Assert.Null(Line(next, "wgun0"));
         Assert.Equal(2, Count(next, "gun1"));
         Assert.Equal(1, PlayerPrefs.GetInt("selectgun"));
         Assert.NotNull(Line(Play("click Selectguns.pechybtnclick\nshow"), "equipgun"));
