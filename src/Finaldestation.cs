@@ -25,12 +25,14 @@ public class Finaldestation : MonoBehaviour {
         {
             Debug.Log("you win");
             win = true;
+            FindObjectOfType<gamemanager>().levelpass = true;
             Ecar.transform.GetComponent<CarAI>().enabled = false;
         }
         if (col.transform.tag == "enemey")
         {
             Debug.Log("you lose");
             lose = true;
+            FindObjectOfType<gamemanager>().levelfail = true;
             Ecar.transform.GetComponent<CarAI>().enabled = false;
         }
     }
