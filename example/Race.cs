@@ -44,7 +44,7 @@ public static class Race
         // The player's car: a rig (body, CARCONTROLL, Regenratecar) holding the car that carmove drives, tagged
         // "player". Each model: body > mounts > two gun points (guns 0..2, each with a muzzle) and a rocket point
         // (rockets 0..2), the chains CARCONTROLL.Start walks. The rig keeps still sideways (tiltspeed 0): carmove steers in the race.
-        var rig = B.Obj("playercar", x: 244, y: 4);
+        var rig = B.Obj("playercar", x: 244, y: 4.5f);
         var rigBody = rig.Add<Rigidbody>();
         var player = B.Obj("player", rig, tag: "player");
         player.Box(sx: 2, sy: 3, sz: 4);
@@ -70,7 +70,7 @@ public static class Race
         }
         player.Add<carmove>(m =>
         {
-            m.car_anim = anim; m.speed = 3; m.tilespeed = 5; m.cars = cars;
+            m.car_anim = anim; m.speed = 4; m.tilespeed = 5; m.cars = cars;
             m.gunspoints = new newgunscritp[0]; m.rocketpoints = rocketpoints; m.guns = new GameObject[0];
         });
         rig.Add<CARCONTROLL>(c =>
@@ -89,7 +89,7 @@ public static class Race
         // it weaves to.
         var oneside = B.Obj("oneside", x: 241, y: 5);
         var ai = B.Obj("aicar", x: 240, y: 5, z: 10, tag: "enemey");
-        var aiBody = ai.Add<Rigidbody>(b => b.mass = 20);
+        var aiBody = ai.Add<Rigidbody>(b => b.mass = 10);
         ai.Box(sx: 2, sy: 2, sz: 4);
         var aiAnim = ai.Add<Animator>();
         B.Obj("tyres", ai).Add<TyersRotate>();
