@@ -6,6 +6,16 @@ using Xunit;
 
 public class RaceTests : GameTest
 {
+    // A race played right prints no script exception.
+    new string Start(int scene, string commands) { base.Start(scene); return Play(commands); }
+
+    new string Play(string commands)
+    {
+        string shown = base.Play(commands);
+        Assert.DoesNotContain("Exception", shown);
+        return shown;
+    }
+
     // The position that `show NAME` printed for the named object.
     static Vector3 Pos(string shown, string name)
     {
