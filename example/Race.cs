@@ -1,7 +1,8 @@
 // The race scene (1 streetrace, 2 tournament, 3 bossrace; the mode comes from the prefs the menu sets): the player's
-// car against the AI car on a straight road to the finish at z 300. The road runs at y 5, where Regenratecar puts the
-// AI car back. carmove drives the player's car at its speed; the pedal (RoadMOvment.setRace 1) pushes it on, setRace
-// 0.2 then mouseup lets it coast. The AI car starts 10 ahead, drives on while ahead and fires from behind.
+// car against the AI car on a straight road to the finish at z 300. The cars ride at y 5 (the player's a little
+// lower), where Regenratecar puts the AI car back. carmove drives the player's car at its speed; the pedal
+// (RoadMOvment.setRace 1) pushes it on, setRace 0.2 then mouseup lets it coast. The AI car starts 10 ahead, drives
+// on while ahead and fires from behind.
 using UnityEngine;
 using UnityEngine.UI;
 using B = Build;
@@ -43,7 +44,8 @@ public static class Race
 
         // The player's car: a rig (body, CARCONTROLL, Regenratecar) holding the car that carmove drives, tagged
         // "player". Each model: body > mounts > two gun points (guns 0..2, each with a muzzle) and a rocket point
-        // (rockets 0..2), the chains CARCONTROLL.Start walks. The rig keeps still sideways (tiltspeed 0): carmove steers in the race.
+        // (rockets 0..2), the chains CARCONTROLL.Start walks. The rig keeps still sideways (tiltspeed 0): carmove
+        // steers in the race.
         var rig = B.Obj("playercar", x: 244, y: 4.5f);
         var rigBody = rig.Add<Rigidbody>();
         var player = B.Obj("player", rig, tag: "player");
