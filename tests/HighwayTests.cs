@@ -106,6 +106,14 @@ public class HighwayTests : GameTest
         Assert.Null(Line(Play("part player leftside\nwait 1.1\nshow"), "spark(Clone)"));
     }
 
+    // A wreck is destroyed once: ramming it again pays nothing and hurts no more.
+    [Fact]
+    public void ARammedWreckPaysAndHurtsOnce()
+    {
+        string s = Start(5, "wait 1\ntouch player enemy(Clone)\ntouch player enemy(Clone)\nwait 0.1\nshow");
+        Shows(s, "coins \"100\"", "healthbar image health fill=0.95");
+    }
+
     [Fact]
     public void H7_RocketsCountDownAndStopWhenOut()
     {
