@@ -55,7 +55,7 @@ public static class Highway
         gun.Add<Gun>(g => { g.firepoint = firepoint; g.muzzleflash = flash; g.bulletline = line; g.hitparticle = spark; g.gundamage = 10; });
         GameObject rocketpos = Obj("rocketpos", player, y: 0.5f, z: 3), right = Obj("rightpoint", player, 1), left = Obj("leftpoint", player, -1);
 
-        // The enemy car, rotated to face the player when it comes: its gun fires back along the lane.
+        // The enemy car, spawned 400 ahead in the player's lane and turned to face it: its gun fires back along the lane.
         var enemy = Car("enemy", explosion, fire);
         var egun = Obj("egun", enemy, tag: "enemeygun");
         var muzzle = Obj("muzzle", egun, z: 3);
@@ -63,7 +63,7 @@ public static class Highway
         Obj("spawner", player, z: 400).Add<newvechilegenrate>(n => n.cars = new[] { enemy });
 
         // The road: five patches, only the first laid at the start; each has its end, the trigger that lays the next
-        // one there, a center trigger and a path trigger.
+        // one there, a center trigger and a path trigger, all at y -1, below the guns' rays.
         var road = Obj("road");
         var patches = new Transform[5];
         for (int i = 0; i < 5; i++)
