@@ -103,9 +103,11 @@ public class MenuTests : GameTest
         string back = Play("click Levellock.classicclk 5\nclick Levellock.levelbackbtn\nclick Levellock.levelbtnclik\nshow");
         Assert.Equal("levelgo button(off)", Line(back, "levelgo"));
         Assert.Contains("the button is off", Play("click Levellock.loadselectedlevel"));
-        Play("click Levellock.classicclk 5\nclick Levellock.loadselectedlevel");
+        Assert.NotNull(Line(Play("click Levellock.classicclk 5\nclick Levellock.loadselectedlevel\nshow"), "loading"));
         Assert.Equal(4, Application.loadedLevel);
-        Assert.Equal(5, LoadingScreen.loadscenenum);
+        Assert.NotNull(Line(Play("wait 0.5\nshow"), "gamemanager"));
+        Assert.Equal(5, Application.loadedLevel);
+        LoadingScreen.loadscenenum = 1;
     }
 
     [Fact]

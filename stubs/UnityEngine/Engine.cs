@@ -58,7 +58,7 @@ namespace UnityEngine
         public static IEnumerable<GameObject> Active() => objects.Where(g => g.activeInHierarchy).ToList();
         public static GameObject Find(string name) => Active().FirstOrDefault(g => g.name == name);
         // Objects used as prefabs stay out of the scene until cloned.
-        public static T Prefab<T>(T go) where T : Object { (go as GameObject).prefab = true; return go; }
+        public static GameObject Prefab(GameObject go) { go.prefab = true; return go; }
 
         public static void Frame()
         {
@@ -66,12 +66,11 @@ namespace UnityEngine
             time += 0.02 * Time.timeScale;
             foreach (var body in Active().SelectMany(g => g.GetComponents<Rigidbody>())) body.Move();
             var scripts = Active().SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList();
-            foreach (var s in scripts.Where(Runs).ToList())
-                if (!s.started && Runs(s)) { s.started = true; Send(s, "Start"); }
+            foreach (var s in scripts) if (!s.started && Runs(s)) { s.started = true; Send(s, "Start"); }
             foreach (var s in scripts) if (s.started && Runs(s)) Send(s, "Update");
             foreach (var s in scripts)
                 foreach (var c in s.coroutines.ToList())
-                    if (s.gameObject.activeInHierarchy && !s.destroyed && c.yieldFrame < frame && time >= c.resumeAt - 1e-4) Resume(s, c);
+                    if (s.coroutines.Contains(c) && s.gameObject.activeInHierarchy && !s.destroyed && c.yieldFrame < frame && time >= c.resumeAt - 1e-4) Resume(s, c);
             foreach (var s in scripts) if (s.started && Runs(s)) Send(s, "LateUpdate");
             Input.EndFrame();
             foreach (var d in doomed.Where(d => d.at <= time + 1e-4).ToList()) { doomed.Remove(d); Kill(d.obj); }
@@ -214,8 +213,6 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1;
         public static float deltaTime => Engine.Step * timeScale;
         public static float smoothDeltaTime => deltaTime;
-        public static float time => (float)Engine.time;
-        public static int frameCount => Engine.frame;
     }
 
     public static class Application
@@ -247,7 +244,7 @@ namespace UnityEngine
             bool again = text == last && Engine.frame <= lastFrame + 1;
             lastFrame = Engine.frame;
             if (again) { repeats++; return; }
-            if (repeats > 1) Engine.Out.WriteLine($"(repeated {repeats} times)");
+            if (repeats > 1) Engine.Out.WriteLine($"(\"{last}\" repeated {repeats} times)");
             last = text;
             repeats = 1;
             Engine.Out.WriteLine(text);

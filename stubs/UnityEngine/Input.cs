@@ -8,26 +8,24 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Escape, Space, Return, LeftShift, RightShift, LeftControl, RightControl, UpArrow, DownArrow, LeftArrow, RightArrow
+        A, C, D, E, F, P, Q, R, S, W, Escape, LeftShift, RightShift, LeftControl, RightControl, UpArrow, DownArrow, LeftArrow, RightArrow
     }
 
     public static class Input
     {
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
-        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         public static Vector3 acceleration { get; set; }
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => up.Contains(key);
 
-        // Horizontal and Vertical follow the arrow and WASD keys, as the default input settings do; others are set by the host.
+        // Horizontal and Vertical follow the arrow and WASD keys, as the default input settings do; the mouse stays still.
         public static float GetAxisRaw(string name) => name switch
         {
             "Horizontal" => Axis(KeyCode.D, KeyCode.RightArrow) - Axis(KeyCode.A, KeyCode.LeftArrow),
             "Vertical" => Axis(KeyCode.W, KeyCode.UpArrow) - Axis(KeyCode.S, KeyCode.DownArrow),
-            _ => axes.TryGetValue(name, out float v) ? v : 0,
+            _ => 0,
         };
         static float Axis(KeyCode a, KeyCode b) => GetKey(a) || GetKey(b) ? 1 : 0;
 
@@ -36,9 +34,8 @@ namespace UnityEngine
             if (pressed && held.Add(key)) down.Add(key);
             if (!pressed && held.Remove(key)) up.Add(key);
         }
-        public static void SetAxis(string name, float value) => axes[name] = value;
         internal static void EndFrame() { down.Clear(); up.Clear(); }
-        internal static void Reset() { held.Clear(); EndFrame(); axes.Clear(); acceleration = Vector3.zero; }
+        internal static void Reset() { held.Clear(); EndFrame(); acceleration = Vector3.zero; }
     }
 
     // Kept in PlayerPrefs.txt in the working folder, or the file that the PLAYERPREFS environment variable names.

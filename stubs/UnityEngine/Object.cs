@@ -137,7 +137,7 @@ namespace UnityEngine
             get => parentTransform == null ? lr : parentTransform.rotation * lr;
             set => lr = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
         }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+        public Vector3 eulerAngles => rotation.eulerAngles;
 
         // Setting the parent keeps the world position and rotation.
         public Transform parent
@@ -163,8 +163,8 @@ namespace UnityEngine
 
         public void Translate(Vector3 v) => position += rotation * v;
         public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-        public void Rotate(Vector3 euler) => lr = lr * Quaternion.Euler(euler);
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
+        public void Rotate(Vector3 euler) => Rotate(euler.x, euler.y, euler.z);
+        public void Rotate(float x, float y, float z) => lr = lr * Quaternion.Euler(x, y, z);
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {
             Quaternion q = Quaternion.AngleAxis(angle, axis);
