@@ -1,5 +1,4 @@
 // Scenes 4 and 5, the loading screen and the highway combat level: one test a job (L1, H1 to H14 of JOBS.md).
-using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -7,14 +6,7 @@ using Xunit;
 public class HighwayTests : GameTest
 {
     // Plays the commands, then where `show NAME` puts the named object.
-    Vector3 Pos(string name, string commands = "")
-    {
-        string l = Line(Play(commands + "\nshow " + name), name);
-        var n = l.Substring(l.LastIndexOf('(') + 1).TrimEnd(')').Split(", ").Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
-        return new Vector3(n[0], n[1], n[2]);
-    }
-
-    static int Count(string shown, string name) => shown.Split('\n').Count(l => l.Trim() == name || l.Trim().StartsWith(name + " "));
+    Vector3 At(string name, string commands = "") => Pos(Play(commands + "\nshow " + name), name);
 
     static void Shows(string shown, params string[] lines) { foreach (var l in lines) Assert.Equal(l, Line(shown, l.Split(' ')[0])); }
 
@@ -27,9 +19,9 @@ public class HighwayTests : GameTest
         try
         {
             Shows(Start(4, "wait 0.1\nclick LoadingScreen.startBtn\nshow"), "coins \"300\"", "diamonds \"7\"");
-            Assert.InRange(Pos("img1").y, 1, 362);
-            Assert.InRange(Pos("bg1").y, 1, 184);
-            Assert.InRange(Pos("bg2").y, -184, -1);
+            Assert.InRange(At("img1").y, 1, 362);
+            Assert.InRange(At("bg1").y, 1, 184);
+            Assert.InRange(At("bg2").y, -184, -1);
             Assert.NotNull(Line(Play("wait 0.3\nshow"), "player"));
         }
         finally { LoadingScreen.loadscenenum = 1; }
@@ -49,14 +41,14 @@ public class HighwayTests : GameTest
     public void H2_TiltSteersWithinTheRoadAndThePedalsDriveAndBrake()
     {
         Start(5);
-        Assert.Equal(-20, Pos("0", "wait 0.5").z);                     // still while the guns slide in
-        Assert.Equal(250, Pos("player", "wait 1\ntilt 1\nwait 1").x);
-        Assert.Equal(230, Pos("player", "tilt -1\nwait 2").x);
-        Assert.InRange(Pos("player", "tilt 0\nclick RoadMOvment.setRace 1\nwait 1").z, 9, 11);
-        float z = Pos("player", "click RoadMOvment.setRace 0.2\nwait 1").z, road = Pos("0", "click RoadMOvment.setRace 0.1").z;
+        Assert.Equal(-20, At("0", "wait 0.5").z);                     // still while the guns slide in
+        Assert.Equal(250, At("player", "wait 1\ntilt 1\nwait 1").x);
+        Assert.Equal(230, At("player", "tilt -1\nwait 2").x);
+        Assert.InRange(At("player", "tilt 0\nclick RoadMOvment.setRace 1\nwait 1").z, 9, 11);
+        float z = At("player", "click RoadMOvment.setRace 0.2\nwait 1").z, road = At("0", "click RoadMOvment.setRace 0.1").z;
         Assert.InRange(z, 9, 11);
-        Assert.Equal(road, Pos("0", "wait 1").z);
-        Assert.Equal(road - 80, Pos("0", "click RoadMOvment.setRace 0.2\nclick RoadMOvment.mouseup\nwait 0.98").z, 0);
+        Assert.Equal(road, At("0", "wait 1").z);
+        Assert.Equal(road - 80, At("0", "click RoadMOvment.setRace 0.2\nclick RoadMOvment.mouseup\nwait 0.98").z, 0);
     }
 
     [Fact]
@@ -65,11 +57,11 @@ public class HighwayTests : GameTest
         string s = Start(5, "wait 0.1\ntouch player previous\ntouch player previous\nshow");
         var laid = new[] { "1", "2", "3", "4" }.Where(n => Line(s, n) != null).ToArray();
         Assert.Single(laid);
-        Assert.Equal(Pos("0").z + 100, Pos(laid[0]).z, 2);
+        Assert.Equal(At("0").z + 100, At(laid[0]).z, 2);
         s = Play("touch player testroad\npart player testroad\ntouch player check\nshow");
         Assert.Null(Line(s, "piece0"));
         Assert.Equal(1, Count(s, "piece1") + Count(s, "piece2"));
-        Assert.Equal(25, Pos("bump(Clone)").z);
+        Assert.Equal(25, At("bump(Clone)").z);
         Assert.Null(Line(Play("wait 5\nshow"), "bump(Clone)"));
     }
 
@@ -153,11 +145,11 @@ public class HighwayTests : GameTest
     public void H10_TrafficComesBackWhenDestroyed()
     {
         Start(5, "wait 1\ntouch player enemy(Clone)\ntouch player van(Clone)\nwait 3.1");
-        Assert.InRange(Pos("enemy(Clone)").z, 300, 400);
-        var van = Pos("van(Clone)");
+        Assert.InRange(At("enemy(Clone)").z, 300, 400);
+        var van = At("van(Clone)");
         Assert.Equal(248, van.x);
         Assert.InRange(van.z, 200, 300);
-        Assert.NotEqual(245, Pos("aicar", "wait 3").x);
+        Assert.NotEqual(245, At("aicar", "wait 3").x);
     }
 
     [Fact]
@@ -195,9 +187,9 @@ public class HighwayTests : GameTest
     public void H13_CamerasFollowAndEffectsGo()
     {
         Start(5, "wait 1\ntilt 1\nwait 1");
-        Assert.Equal(new Vector3(250, 5, -10), Pos("maincam"));
-        Assert.Equal(new Vector3(245, 3, 20), Pos("frontcam"));
-        Assert.True(Pos("missile").z < 300);
+        Assert.Equal(new Vector3(250, 5, -10), At("maincam"));
+        Assert.Equal(new Vector3(245, 3, 20), At("frontcam"));
+        Assert.True(At("missile").z < 300);
         Assert.NotNull(Line(Play("key F\nwait 0.04\nshow"), "flash(Clone)"));
         Assert.InRange(Count(Play("wait 2\nshow"), "flash(Clone)"), 0, 2);   // ten shots' flashes, each gone in 0.1 s
     }
@@ -210,7 +202,7 @@ public class HighwayTests : GameTest
         Assert.Contains(@"CaptureScreenshot C:\Users\player\Desktop\ScreenShoots\2.png x1", s);
         Assert.Equal(3, PlayerPrefs.GetInt("picnumber"));
         Shows(s, "screenshotcam camera", "timer \"1\"");
-        Assert.True(Pos("screenshotcam").z > -20);
+        Assert.True(At("screenshotcam").z > -20);
         Shows(Play("key P\nkeyup P\nwait 1\nshow"), "screenshotcam camera(off)", "timer \"2\"");
     }
 }

@@ -1,20 +1,11 @@
 // Scene 0 `mainmenu`: the menu's jobs M1 to M15 of JOBS.md, played with the host's commands.
 using System;
-using System.Globalization;
 using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
 public class MenuTests : GameTest
 {
-    // How many objects of that name are on screen (a gun model shows once per mount).
-    static int Count(string shown, string name) => shown.Split('\n').Count(l => l.Trim() == name || l.Trim().StartsWith(name + " "));
-
-    // The position that `show NAME` printed.
-    static float[] At(string shown, string name) =>
-        Regex.Match(Line(shown, name), @"at \((.*)\)").Groups[1].Value.Split(", ").Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
-
     [Fact]
     public void M1_SoundButtonSwapsSpriteAndMusic()
     {
@@ -195,8 +186,8 @@ public class MenuTests : GameTest
         Assert.NotNull(Line(back, "carequip"));
         Play("click mainmenucars.equipclick");
         Assert.Equal(0, PlayerPrefs.GetInt("selectcar"));
-        Assert.True(At(Play("click mainmenucars.weaponbtnclick\nwait 2\nshow gunspanel"), "gunspanel")[0] > -1);
-        Assert.True(At(Play("click mainmenucars.weaponbtnclick\nwait 2\nshow gunspanel"), "gunspanel")[0] < -1249);
+        Assert.True(Pos(Play("click mainmenucars.weaponbtnclick\nwait 2\nshow gunspanel"), "gunspanel").x > -1);
+        Assert.True(Pos(Play("click mainmenucars.weaponbtnclick\nwait 2\nshow gunspanel"), "gunspanel").x < -1249);
         string closed = Play("click mainmenucars.slectbtnclick\nshow");
         Assert.NotNull(Line(closed, "mainpanel"));
         Assert.Null(Line(closed, "carpanel"));
@@ -256,10 +247,10 @@ public class MenuTests : GameTest
     [Fact]
     public void M14_MenuCameraOrbitsItsTarget()
     {
-        float[] from = At(Start(0, "show camera"), "camera"), to = At(Play("wait 1\nshow camera"), "camera");
-        Assert.True(Math.Abs(to[0] - from[0]) > 1);
-        Assert.Equal(6, MathF.Sqrt(to[0] * to[0] + to[2] * to[2]), 1);
-        Assert.Equal(from[1], to[1], 2);
+        Vector3 from = Pos(Start(0, "show camera"), "camera"), to = Pos(Play("wait 1\nshow camera"), "camera");
+        Assert.True(Math.Abs(to.x - from.x) > 1);
+        Assert.Equal(6, MathF.Sqrt(to.x * to.x + to.z * to.z), 1);
+        Assert.Equal(from.y, to.y, 2);
         Assert.True(Vector3.Distance(Camera.main.transform.forward, -Camera.main.transform.position.normalized) < 0.01f);
     }
 

@@ -1,29 +1,10 @@
 // The race (scenes 1 to 3), played as a player would: jobs R1 to R6.
-using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class RaceTests : GameTest
 {
-    // A race played right prints no script exception.
-    new string Start(int scene, string commands) { base.Start(scene); return Play(commands); }
-
-    new string Play(string commands)
-    {
-        string shown = base.Play(commands);
-        Assert.DoesNotContain("Exception", shown);
-        return shown;
-    }
-
-    // The position that `show NAME` printed for the named object.
-    static Vector3 Pos(string shown, string name)
-    {
-        string line = shown.Split('\n').Select(l => l.Trim()).Last(l => l.StartsWith(name + " ") && l.Contains(" at ("));
-        float[] v = line.Substring(line.IndexOf(" at (") + 5).TrimEnd(')').Split(", ").Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
-        return new Vector3(v[0], v[1], v[2]);
-    }
-
     [Fact]
     public void R1_SelectedCarAndRocketDriveOnAndTiltWithinTheRoad()
     {
