@@ -36,6 +36,7 @@ namespace UnityEngine
             Time.timeScale = 1;
             quit = false;
             Input.Reset();
+            Debug.Reset();
             PlayerPrefs.Load();
         }
 
@@ -236,7 +237,8 @@ namespace UnityEngine
     public static class Debug
     {
         static string last;
-        static int repeats, lastFrame = -2;
+        static int repeats, lastFrame;
+        internal static void Reset() { last = null; repeats = 0; }
         // A message repeated frame after frame is printed once, then counted.
         public static void Log(object message)
         {
