@@ -8,17 +8,20 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
     protected Game game;
     readonly StringWriter output = new StringWriter();
+    readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
 
     protected GameTest()
     {
-        Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt"));
+        Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
         PlayerPrefs.DeleteAll();
         Engine.Out = output;
     }
+
+    public void Dispose() => File.Delete(prefs);
 
     // Starts the game at a scene (a restart keeps the saved prefs) and plays the commands, one a line.
     protected string Start(int scene, string commands = "")

@@ -180,6 +180,7 @@ public class HighwayTests : GameTest
         Assert.Equal(100, PlayerPrefs.GetInt("coinscore"));
         Play("key F\nwait 2.5\nkeyup F\nclick Gamemanager.pusebtnclick\nclick Gamemanager.homebtnclick");
         Assert.Equal(new[] { 200, 7, 0 }, new[] { PlayerPrefs.GetInt("coinscore"), PlayerPrefs.GetInt("diamondscore"), Application.loadedLevel });
+        Shows(Play("wait 0.1\nclick Selectguns.startbtnclick\nshow"), "totalcoins \"200\"", "totaldiamonds \"7\"");
         Assert.Contains("Application.Quit", Start(5, "key Escape\nclick Gamemanager.yesclick"));
     }
 
