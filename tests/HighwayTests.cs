@@ -206,4 +206,15 @@ public class HighwayTests : GameTest
         Assert.True(At("screenshotcam").z > -20);
         Shows(Play("key P\nkeyup P\nwait 1\nshow"), "screenshotcam camera(off)", "timer \"2\"");
     }
+
+    [Fact]
+    public void HeliRocketsHitHarderOnceTwoHelisHaveCome()
+    {
+        float Bar() => float.Parse(Line(Play("show"), "healthbar").Split("fill=")[1], System.Globalization.CultureInfo.InvariantCulture);
+        float Hit() { float before = Bar(); Play("touch helirocket(Clone) player"); return before - Bar(); }
+        Start(5, "wait 61.5");
+        Assert.Equal(0.1f, Hit(), 2);
+        Play("key R\nwait 1.1\nkeyup R\ntouch rocket(Clone) heli(Clone)\ntouch rocket(Clone) heli(Clone)\nwait 66");
+        Assert.Equal(0.2f, Hit(), 2);
+    }
 }
