@@ -56,7 +56,7 @@ namespace UnityEngine
             scenes[index].build();
         }
 
-        public static IEnumerable<GameObject> Active() => objects.Where(g => g.activeInHierarchy).ToList();
+        public static IEnumerable<GameObject> Active() => objects.Where(g => g.activeInHierarchy);
         public static GameObject Find(string name) => Active().FirstOrDefault(g => g.name == name);
         // Objects used as prefabs stay out of the scene until cloned.
         public static GameObject Prefab(GameObject go) { go.prefab = true; return go; }
