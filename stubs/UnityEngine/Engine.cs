@@ -100,13 +100,10 @@ namespace UnityEngine
         {
             try
             {
-                while (c.routine.Count > 0)
+                if (c.routine.MoveNext())
                 {
-                    var it = c.routine.Peek();
-                    if (!it.MoveNext()) { c.routine.Pop(); continue; }
                     c.yieldFrame = frame;
-                    c.resumeAt = it.Current is WaitForSeconds w ? time + w.seconds : 0;
-                    if (it.Current is IEnumerator inner) { c.routine.Push(inner); continue; }
+                    c.resumeAt = c.routine.Current is WaitForSeconds w ? time + w.seconds : 0;
                     return;
                 }
             }

@@ -91,7 +91,7 @@ namespace UnityEngine
 
     public class Coroutine
     {
-        internal readonly Stack<IEnumerator> routine = new Stack<IEnumerator>();
+        internal IEnumerator routine;
         internal double resumeAt;
         internal int yieldFrame;
     }
@@ -109,8 +109,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            var c = new Coroutine();
-            c.routine.Push(routine);
+            var c = new Coroutine { routine = routine };
             coroutines.Add(c);
             Engine.Resume(this, c);
             return c;
