@@ -1,5 +1,6 @@
 // Building blocks for the scenes: plain objects with the fields, tags and children that the Inspector would set.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -46,7 +47,11 @@ public static class Build
     public static Button Button(string name, GameObject parent, params string[] wires)
     {
         var b = Ui(name, parent).Add<Button>();
-        foreach (var w in wires) Game.Buttons[w] = b;
+        foreach (var w in wires)
+        {
+            if (!Game.Buttons.ContainsKey(w)) Game.Buttons[w] = new List<Button>();
+            Game.Buttons[w].Add(b);
+        }
         return b;
     }
 }

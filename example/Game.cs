@@ -10,8 +10,8 @@ using UnityEngine.UI;
 
 public class Game
 {
-    // The UI button wired to each "Type.method" in the scene now loaded.
-    public static readonly Dictionary<string, Button> Buttons = new Dictionary<string, Button>();
+    // The UI buttons wired to each "Type.method" in the scene now loaded.
+    public static readonly Dictionary<string, List<Button>> Buttons = new Dictionary<string, List<Button>>();
 
     public Game(int scene)
     {
@@ -32,6 +32,7 @@ public class Game
             case "key": Input.SetKey(Enum.Parse<KeyCode>(w[1]), true); break;
             case "keyup": Input.SetKey(Enum.Parse<KeyCode>(w[1]), false); break;
             case "tilt": Input.acceleration = new Vector3(Number(w[1]), 0, 0); break;
+            case "mouse": Input.SetMouse(Number(w[1]), Number(w[2])); break;
             case "wait": Engine.Wait(Number(w[1])); return;
             case "touch": case "part": Contact(w[0], w[1], w[2]); break;
             case "show": Show(w.Length > 1 ? w[1] : null); return;
@@ -45,7 +46,7 @@ public class Game
     static void Click(string target, string arg)
     {
         string[] tm = target.Split('.');
-        if (Buttons.TryGetValue(target, out var button) && !(button && button.enabled && button.gameObject.activeInHierarchy))
+        if (Buttons.TryGetValue(target, out var buttons) && !buttons.Any(b => b && b.enabled && b.gameObject.activeInHierarchy))
         {
             Engine.Out.WriteLine($"{target}: the button is off");
             return;

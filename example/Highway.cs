@@ -123,6 +123,7 @@ public static class Highway
         Button("home", pause, "Gamemanager.homebtnclick");
         var failed = Ui("failedpanel", canvas).Off();
         Button("restart", failed, "playpanel.restart");
+        Button("home", failed, "Gamemanager.homebtnclick");
         var exit = Ui("exitpanel", canvas).Off();
         Button("yes", exit, "Gamemanager.yesclick");
         Button("no", exit, "Gamemanager.noclick");

@@ -38,9 +38,11 @@ public static class Race
         var complete = B.Ui("completepanel", canvas).Off();
         B.Text("title", complete, "Level complete");
         B.Button("replay", complete, "playpanel.restart");
+        B.Button("home", complete, "gamemanager.homeclick");
         var fail = B.Ui("failpanel", canvas).Off();
         B.Text("title", fail, "Level failed");
         B.Button("retry", fail, "playpanel.restartclick");
+        B.Button("home", fail, "gamemanager.homeclick");
 
         // The player's car: a rig (body, CARCONTROLL, Regenratecar) holding the car that carmove drives, tagged
         // "player". Each model: body > mounts > two gun points (guns 0..2, each with a muzzle) and a rocket point

@@ -87,6 +87,8 @@ public class HighwayTests : GameTest
         Assert.Null(Line(s, "gameplay"));
         Assert.Null(Line(s, "music"));
         Assert.Null(Line(s, "cars"));
+        Play("click Gamemanager.homebtnclick\nwait 0.1");
+        Assert.Equal(0, Application.loadedLevel);
     }
 
     [Fact]
@@ -203,7 +205,10 @@ public class HighwayTests : GameTest
         Assert.Contains(@"CaptureScreenshot C:\Users\player\Desktop\ScreenShoots\2.png x1", s);
         Assert.Equal(3, PlayerPrefs.GetInt("picnumber"));
         Shows(s, "screenshotcam camera", "timer \"1\"");
-        Assert.True(At("screenshotcam").z > -20);
+        Vector3 before = At("screenshotcam"), after = At("screenshotcam", "mouse 10 0\nkey W\nwait 0.5\nkeyup W");
+        Assert.True(before.z > -20);
+        Assert.Equal(before.z, after.z, 2);
+        Assert.True(after.x > before.x);
         Shows(Play("key P\nkeyup P\nwait 1\nshow"), "screenshotcam camera(off)", "timer \"2\"");
     }
 

@@ -72,6 +72,8 @@ public class RaceTests : GameTest
         Assert.Null(Line(shown, "gameplay"));
         Assert.Null(Line(shown, "aicar"));
         Assert.Equal(4, PlayerPrefs.GetInt("currentLevel"));
+        Play("click gamemanager.homeclick\nwait 0.1");
+        Assert.Equal(0, Application.loadedLevel);
 
         shown = Start(1, "wait 2\ntouch finish aicar\nwait 0.1\nshow aicar");
         Assert.NotNull(Line(shown, "failpanel"));
@@ -79,6 +81,8 @@ public class RaceTests : GameTest
         Assert.Null(Line(shown, "player"));
         Assert.Equal(Pos(shown, "aicar"), Pos(Play("wait 1\nshow aicar"), "aicar"));
         Assert.Equal(4, PlayerPrefs.GetInt("currentLevel"));
+        Play("click gamemanager.homeclick\nwait 0.1");
+        Assert.Equal(0, Application.loadedLevel);
     }
 
     [Fact]

@@ -15,16 +15,19 @@ namespace UnityEngine
     {
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
         public static Vector3 acceleration { get; set; }
+        static float mouseX, mouseY;
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => up.Contains(key);
 
-        // Horizontal and Vertical follow the arrow and WASD keys, as the default input settings do; the mouse stays still.
+        // Horizontal and Vertical follow the arrow and WASD keys, as the default input settings do; the mouse axes give its move in this frame alone.
         public static float GetAxisRaw(string name) => name switch
         {
             "Horizontal" => Axis(KeyCode.D, KeyCode.RightArrow) - Axis(KeyCode.A, KeyCode.LeftArrow),
             "Vertical" => Axis(KeyCode.W, KeyCode.UpArrow) - Axis(KeyCode.S, KeyCode.DownArrow),
+            "Mouse X" => mouseX,
+            "Mouse Y" => mouseY,
             _ => 0,
         };
         static float Axis(KeyCode a, KeyCode b) => GetKey(a) || GetKey(b) ? 1 : 0;
@@ -34,7 +37,8 @@ namespace UnityEngine
             if (pressed && held.Add(key)) down.Add(key);
             if (!pressed && held.Remove(key)) up.Add(key);
         }
-        internal static void EndFrame() { down.Clear(); up.Clear(); }
+        public static void SetMouse(float dx, float dy) { mouseX = dx; mouseY = dy; }
+        internal static void EndFrame() { down.Clear(); up.Clear(); mouseX = mouseY = 0; }
         internal static void Reset() { held.Clear(); EndFrame(); acceleration = Vector3.zero; }
     }
 
