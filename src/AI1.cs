@@ -28,8 +28,8 @@ public class AI1 : MonoBehaviour
         transform.position += transform.right * speed;
         timer = timer + Time.deltaTime;
 
-        // This branch runs on every frame after five seconds, so each of those frames also starts
-        // another waittime coroutine.
+        // This branch runs on every frame after five seconds; the waittime coroutine starts once per
+        // cycle, with the lane choice.
         if (timer>5)
         {
             speed=0.3f;
@@ -40,6 +40,7 @@ public class AI1 : MonoBehaviour
                 // The integer Range excludes its upper bound, so check is always 1 or 2.
                 check=UnityEngine.Random.Range(1,3);
                 Debug.Log(check);
+                StartCoroutine(waittime());
             }
 
              if(check==1)
@@ -52,8 +53,6 @@ public class AI1 : MonoBehaviour
             {
                 transform.position=new Vector3(Mathf.Lerp(transform.position.x, 240, Time.deltaTime), transform.position.y, transform.position.z);
             }
-
-            StartCoroutine(waittime());
         }
     }
     /// <summary>

@@ -80,7 +80,7 @@ public class CARCONTROLL : MonoBehaviour
 
         Gunpoints[1].transform.localPosition = new Vector3(
                 Mathf.Lerp(Gunpoints[1].transform.localPosition.x, 0, Time.deltaTime * 2),
-                Gunpoints[0].transform.localPosition.y, Gunpoints[0].transform.localPosition.z);
+                Gunpoints[1].transform.localPosition.y, Gunpoints[1].transform.localPosition.z);
 
         if (Gunpoints[0].transform.localPosition.x >= -0.1f)
         {

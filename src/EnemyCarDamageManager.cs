@@ -1,7 +1,7 @@
 /*
  * Tracks an enemy car's health and destroys it when shot down, rammed by the player or hit by an
- * object tagged "garirocket". Destruction runs once, guarded by isdead. It stops the EGun that
- * FindObjectOfType returns and adds 100 coins to the Gamemanager. It also bumps a shared kill
+ * object tagged "garirocket". Destruction runs once, guarded by isdead. It stops the car's own EGun,
+ * if it has one, and adds 100 coins to the Gamemanager. It also bumps a shared kill
  * count and frees the rigidbody so that random torque and velocity send it tumbling. Explosion and
  * fire effects are attached before the object is destroyed three seconds later.
  */
@@ -71,8 +71,12 @@ public class EnemyCarDamageManager : MonoBehaviour
     }
     void destroycar()
     {
-        FindObjectOfType<EGun>().isfire=true;
-        FindObjectOfType<EGun>().enabled=false;
+        EGun gun=GetComponentInChildren<EGun>();
+        if(gun)
+        {
+            gun.isfire=true;
+            gun.enabled=false;
+        }
         isdead=true;
         // Removing every constraint lets the car spin and fly freely.
         rg.constraints=RigidbodyConstraints.None;

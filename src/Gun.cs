@@ -33,7 +33,7 @@ public class Gun : MonoBehaviour
     void Update()
     {
        // Looks up the playpanel every frame and reads its fire flag.
-       if(FindObjectOfType<playpanel>().fire)
+       if(transform.tag!="enemeygun" && FindObjectOfType<playpanel>().fire)
        {
        // nextFire counts down in scaled time; with fireRate 0.2 the gun fires about five times a
        // second while fire is held.

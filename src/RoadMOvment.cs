@@ -51,7 +51,7 @@ public class RoadMOvment : MonoBehaviour {
             if (CurrentState == State.Race)
             {
                  pcar.transform.GetComponent<Rigidbody>().constraints &= ~RigidbodyConstraints.FreezePositionZ;
-                  pcar.transform.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, transform.forward.z * 500f * Time.deltaTime);
+                  pcar.transform.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, transform.forward.z * 500f * Time.fixedDeltaTime);
                 
             }
             if (CurrentState == State.brake)

@@ -19,9 +19,9 @@ public class rockettrigger : MonoBehaviour
     {
         if (!colide)
         {
-            colide = true;
             if (other.transform.tag == "player"&& FindObjectOfType<damageplayer>().health>0)
             {
+                colide = true;
                 FindObjectOfType<Gamemanager>().rocket += 5;
                 Destroy(gameObject);
             }

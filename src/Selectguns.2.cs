@@ -185,7 +185,7 @@ public class Selectguns : MonoBehaviour {
             if (rocketcount == i)
             {
                 rocketarray[i].gameObject.SetActive(true);
-                FindObjectOfType<GunsSelection>().selectGun(guncount);
+                FindObjectOfType<GunsSelection>().selectrockt(rocketcount);
             }
             else
             {
@@ -220,7 +220,7 @@ public class Selectguns : MonoBehaviour {
             if (rocketcount == i)
             {
                 rocketarray[i].gameObject.SetActive(true);
-                FindObjectOfType<GunsSelection>().selectGun(guncount);
+                FindObjectOfType<GunsSelection>().selectrockt(rocketcount);
             }
             else
             {

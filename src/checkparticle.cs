@@ -14,7 +14,7 @@ public class checkparticle : MonoBehaviour {
 	}
 	void OnCollisionEnter(Collision other){
 		
-		if((other.transform).tag=="RocketHeli"){
+		if((other.transform).tag=="RocketHeli" && (other.transform).GetComponent<destroyrocketheli>().temp){
 			dustparticle=(other.transform).GetComponent<destroyrocketheli>().temp;
 			explosionparticle=(other.transform).GetComponent<destroyrocketheli>().temp1;
 			explosionparticle.transform.parent=this.transform;

@@ -50,7 +50,7 @@ using UnityEngine.UI;
         health -= damgrte;
         healthbar.fillAmount -= damgrte / 100f;
 
-        if (health <= 0)
+        if (health <= 0 && health + damgrte > 0)
         {
             if (FindObjectOfType<heli>())
                 FindObjectOfType<heli>().enabled = false;

@@ -26,7 +26,10 @@ public class gamemanager : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        PlayerPrefs.SetInt("streetrace", 1);
+        if (PlayerPrefs.GetInt("tournment") != 2 && PlayerPrefs.GetInt("bosslevel") != 5)
+        {
+            PlayerPrefs.SetInt("streetrace", 1);
+        }
         carpos = car.transform.position.z;
         enemycarpos = enemycar.transform.position.z;
         if (PlayerPrefs.GetInt("streetrace") != 1)

@@ -79,7 +79,7 @@ public class heli : MonoBehaviour
     public void hitrocket(int damagerocket)
     {
         health -= damagerocket;
-        if (health <= 0)
+        if (health <= 0 && health + damagerocket > 0)
         {
             transform.GetComponent<heli>().enabled = false;
             transform.GetComponent<helimovement>().enabled = true;

@@ -29,7 +29,7 @@ public class rocketfire : MonoBehaviour {
             nextFire = fireRate;
         }
        
-        if (fire == true && go)
+        if (fire == true && go && target)
         {
            
             go.transform.LookAt(target.transform);

@@ -57,10 +57,10 @@ public class screenshotcam : MonoBehaviour
         else  // Normal cam speed
         {
             transform.position += transform.forward * normalMoveSpeed * Input.GetAxisRaw("Vertical") * 0.1f;
-            transform.position += transform.right * normalMoveSpeed * Input.GetAxisRaw("Horizontal") * 0.2f;
+            transform.position += transform.right * normalMoveSpeed * Input.GetAxisRaw("Horizontal") * 0.1f;
         }
         // up and down buttons
-        if (Input.GetKey(KeyCode.Q)) { transform.position += transform.up * climbSpeed * 0.2f; }
+        if (Input.GetKey(KeyCode.Q)) { transform.position += transform.up * climbSpeed * 0.1f; }
         if (Input.GetKey(KeyCode.E)) { transform.position -= transform.up * climbSpeed * 0.1f; }
     }
 }

@@ -98,6 +98,8 @@ public class HighwayTests : GameTest
         Shows(s, "coins \"100\"", "healthbar image health fill=0.95");
         Assert.NotNull(Line(Play("touch player leftside\nwait 0.1\nshow"), "spark(Clone)"));
         Assert.Null(Line(Play("part player leftside\nwait 1.1\nshow"), "spark(Clone)"));
+        // A rammed van has no gun: the enemy car's gun fires on.
+        Shows(Start(5, "wait 1\ntouch player van(Clone)\nwait 5\nshow"), "healthbar image health fill=0.93");
     }
 
     // A wreck is destroyed once: ramming it again pays nothing and hurts no more.

@@ -152,7 +152,11 @@ public class MenuTests : GameTest
         Assert.Equal(2, Count(next, "gun1"));
         Assert.Equal(1, PlayerPrefs.GetInt("selectgun"));
         Assert.NotNull(Line(Play("click Selectguns.pechybtnclick\nshow"), "equipgun"));
-        string rockets = Play("click Selectguns.specialclick\nclick Selectguns.rocketnextbtn\nclick GunsSelection.selectrockt 2\nshow");
+        string rockets = Play("click Selectguns.specialclick\nclick Selectguns.rocketnextbtn\nshow");
+        Assert.NotNull(Line(rockets, "rocket1"));
+        Assert.Equal(1, PlayerPrefs.GetInt("selectrocket"));
+        Assert.NotNull(Line(Play("click Selectguns.rocketpechybtn\nshow"), "rocket0"));
+        rockets = Play("click Selectguns.rocketnextbtn\nclick GunsSelection.selectrockt 2\nshow");
         Assert.Null(Line(rockets, "primarypanel"));
         Assert.NotNull(Line(rockets, "buyrocket"));
         Assert.NotNull(Line(rockets, "wrocket1"));

@@ -46,8 +46,8 @@ public class RaceTests : GameTest
     [Fact]
     public void R3_EnemyHitsLowerTheBarByModeAndFailTheLevelAtZero()
     {
-        // gamemanager.Start sets streetrace=1 in every mode, so its 0.01 comes on top: two hits each.
-        foreach (var (scene, key, value, fill) in new[] { (1, "streetrace", 1, "0.98"), (2, "tournment", 2, "0.88"), (3, "bosslevel", 5, "0.58") })
+        // Two hits each; gamemanager.Start sets streetrace=1 in the street race alone, and the sliders move in the others.
+        foreach (var (scene, key, value, fill) in new[] { (1, "streetrace", 1, "0.98"), (2, "tournment", 2, "0.90"), (3, "bosslevel", 5, "0.60") })
         {
             PlayerPrefs.DeleteAll();
             PlayerPrefs.SetInt(key, value);
@@ -55,6 +55,7 @@ public class RaceTests : GameTest
             Assert.Equal("playerbar image fill=" + fill, Line(shown, "playerbar"));
             Assert.NotNull(Line(shown, "bullet(Clone)"));
             Assert.NotNull(Line(shown, "spark(Clone)"));
+            Assert.Equal(scene > 1, Line(shown, "playerslider") != "playerslider slider=0.00");
         }
         var end = Play("wait 1\nshow patch0");
         Assert.NotNull(Line(end, "failpanel"));

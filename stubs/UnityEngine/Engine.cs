@@ -211,6 +211,7 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1;
         public static float deltaTime => Engine.Step * timeScale;
         public static float smoothDeltaTime => deltaTime;
+        public static float fixedDeltaTime => Engine.Step;
     }
 
     public static class Application
