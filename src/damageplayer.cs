@@ -22,13 +22,13 @@ using UnityEngine.UI;
     {
         if (rightcollison)
         {
-            GameObject cl = Instantiate(sparkparticle, particlepoint[0].transform.position, Quaternion.identity) as GameObject;
+            GameObject cl = Instantiate(sparkparticle, particlepoint[0].transform.position, Quaternion.identity);
             cl.transform.position = new Vector3(cl.transform.position.x, cl.transform.position.y, cl.transform.position.z);
 
         }
         if (leftcollision)
         {
-            GameObject cl = Instantiate(sparkparticle, particlepoint[1].transform.position, Quaternion.identity) as GameObject;
+            GameObject cl = Instantiate(sparkparticle, particlepoint[1].transform.position, Quaternion.identity);
             cl.transform.position = new Vector3(cl.transform.position.x, cl.transform.position.y, cl.transform.position.z);
 
         }
@@ -69,7 +69,7 @@ using UnityEngine.UI;
             for (int i = 0; i < 2; i++)
             {
                 Debug.Log(i);
-                GameObject explode = Instantiate(explosion, transform.position, transform.rotation) as GameObject;
+                GameObject explode = Instantiate(explosion, transform.position, transform.rotation);
                 explode.transform.parent = this.transform;
             }
             FindObjectOfType<Gamemanager>().levelfailed();

@@ -41,8 +41,8 @@ public class destroyrocketheli : MonoBehaviour {
 			}
 			if (collision.transform.tag == "ground") {
 				
-				temp1= Instantiate (explosion, collision.contacts [0].point, Quaternion.identity)as GameObject;
-				temp= Instantiate (dustparticle, collision.contacts [0].point, Quaternion.identity) as GameObject;
+				temp1= Instantiate (explosion, collision.contacts [0].point, Quaternion.identity);
+				temp= Instantiate (dustparticle, collision.contacts [0].point, Quaternion.identity);
 
 
 
