@@ -211,7 +211,6 @@ public class CarAI : MonoBehaviour {
         }
         if (currentstate == CarState.back)
         {
-            float distance = transform.position.z - player.transform.position.z;
             backtimer += Time.deltaTime;
             if(backtimer > 5)
             {

@@ -16,14 +16,14 @@ public class Rocketgenrate : MonoBehaviour {
 		rockettimer+=Time.deltaTime;
 		if(rockettimer>=50f){
 			int rocPos=Random.Range(0,rocketpoint.Length);
-			GameObject roc=Instantiate(rocketgenrate,rocketpoint[rocPos].transform.position,Quaternion.identity);
+			Instantiate(rocketgenrate,rocketpoint[rocPos].transform.position,Quaternion.identity);
 			rockettimer=0f;
 		}
 
 		healthtimer+=Time.deltaTime;
 		if(healthtimer>40f){
 			int healthPos=Random.Range(0,healthpoint.Length);
-			GameObject health=Instantiate(healthgenrate,healthpoint[healthPos].transform.position,Quaternion.identity);
+			Instantiate(healthgenrate,healthpoint[healthPos].transform.position,Quaternion.identity);
 			healthtimer=0f;
 		}
 	}

@@ -23,7 +23,6 @@ public class genratehelicaptor : MonoBehaviour
     void Update()
     {
         timer += Time.deltaTime;
-        GameObject go1 = GameObject.FindWithTag("heli");
         if (timer>=50&&timer<60)
         {
             bossheli.rectTransform.localPosition = new Vector3(Mathf.Lerp(bossheli.transform.localPosition.x, 450, Time.deltaTime * 2),
