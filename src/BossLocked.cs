@@ -17,9 +17,9 @@ public class BossLocked : MonoBehaviour
 
         }
 
-           var loadeLevelInMiddle = PlayerPrefs.GetInt("currentLevel") ;
+           var currentLevel = PlayerPrefs.GetInt("currentLevel") ;
            // Levels 5 and above unlock the race; below 5 the locked sprite is kept.
-           if (loadeLevelInMiddle >= 5)
+           if (currentLevel >= 5)
         {
 
             Race.sprite = Unlocked;

@@ -194,8 +194,8 @@ public class Levellock : MonoBehaviour
     }
 	
 	}
-	public void classicclk(int count){
-		selectedlevel = count;
+	public void classicclk(int level){
+		selectedlevel = level;
 	}
     public void loadselectedlevel()
     {

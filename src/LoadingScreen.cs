@@ -14,9 +14,9 @@ public class LoadingScreen : MonoBehaviour {
 	void Start () {
 		StartCoroutine (AsynchronousLoad (loadscenenum));
 
-		int abc = PlayerPrefs.GetInt ("coinscore");
+		int coins = PlayerPrefs.GetInt ("coinscore");
 		int diamond = PlayerPrefs.GetInt ("diamondscore");
-		Ctext.text = abc.ToString();
+		Ctext.text = coins.ToString();
 		Dtext.text = diamond.ToString();
 	}
 	IEnumerator AsynchronousLoad (int scenetoload){

@@ -79,20 +79,20 @@ public class SelectgunS : MonoBehaviour {
 	void Update () {
 		gunscore.text = CoinScore.ToString ();
 	}
-	public void gunselectclik(int temp){
+	public void gunselectclik(int index){
 		for (int i = 0; i < 2; i++) {
 			gunpoints[i] = cars[FindObjectOfType<Levellock>().count].transform.GetChild(0).transform.GetChild(i).transform.gameObject;
 
 		}
-		if(temp<1){
+		if(index<1){
 			Debug.Log ("inside");
 				for (int i = 0; i < 3; i++) {
-					if (i == temp) {
-						GunSlt = temp;
+					if (i == index) {
+						GunSlt = index;
 						PlayerPrefs.SetInt ("selectgun", GunSlt);
-						equipped [temp].gameObject.SetActive (true);
+						equipped [index].gameObject.SetActive (true);
 
-						equip [temp].gameObject.SetActive (false);
+						equip [index].gameObject.SetActive (false);
 					} else if (!guns [i].transform.GetChild (0).transform.gameObject.activeInHierarchy) {
 						equipped [i].gameObject.SetActive (false);
 
@@ -115,23 +115,23 @@ public class SelectgunS : MonoBehaviour {
 
 
 			}
-			else if(temp==1){
-				if (guns [temp].transform.GetChild (0).transform.gameObject.activeInHierarchy) {
+			else if(index==1){
+				if (guns [index].transform.GetChild (0).transform.gameObject.activeInHierarchy) {
 					
-					if (CoinScore >= prise [temp]&&guns[temp].transform.GetChild(0).gameObject.activeInHierarchy) {
-						guns [temp].transform.GetChild (0).gameObject.SetActive (false);
-						CoinScore -= prise [temp];
+					if (CoinScore >= prise [index]&&guns[index].transform.GetChild(0).gameObject.activeInHierarchy) {
+						guns [index].transform.GetChild (0).gameObject.SetActive (false);
+						CoinScore -= prise [index];
 						PlayerPrefs.SetInt ("coinscore", CoinScore);
 						gun1unlock = true;
 
-						PlayerPrefs.SetInt("gunlock",temp);
+						PlayerPrefs.SetInt("gunlock",index);
 
 						PlayerPrefs.SetInt("gunlock",2);
 
 						gun1text.gameObject.SetActive(false);
 						for (int i = 0; i < 3; i++) {
-							if (i == temp) {
-								equip [temp].gameObject.SetActive (true);
+							if (i == index) {
+								equip [index].gameObject.SetActive (true);
 							} 
 							else {
 							}
@@ -143,12 +143,12 @@ public class SelectgunS : MonoBehaviour {
 					}
 
 
-				} else if (temp == 1 && !guns [1].transform.GetChild (0).transform.gameObject.activeInHierarchy) {
+				} else if (index == 1 && !guns [1].transform.GetChild (0).transform.gameObject.activeInHierarchy) {
 					for (int i = 0; i < 3; i++) {
-						if (i == temp) {
-							GunSlt = temp;
+						if (i == index) {
+							GunSlt = index;
 							PlayerPrefs.SetInt ("selectgun", GunSlt);
-							equipped [temp].gameObject.SetActive (true);
+							equipped [index].gameObject.SetActive (true);
 						} else if (!guns [i].transform.GetChild (0).transform.gameObject.activeInHierarchy) {
 							equipped [i].gameObject.SetActive (false);
 
@@ -172,20 +172,20 @@ public class SelectgunS : MonoBehaviour {
 
 
 			}
-		if(temp==2){
-			if (guns [temp].transform.GetChild (0).transform.gameObject.activeInHierarchy) {
+		if(index==2){
+			if (guns [index].transform.GetChild (0).transform.gameObject.activeInHierarchy) {
 				
-				if (CoinScore >= prise [temp]&&guns[temp].transform.GetChild(0).gameObject.activeInHierarchy) {
-					guns [temp].transform.GetChild (0).gameObject.SetActive (false);
-					CoinScore -= prise [temp];
+				if (CoinScore >= prise [index]&&guns[index].transform.GetChild(0).gameObject.activeInHierarchy) {
+					guns [index].transform.GetChild (0).gameObject.SetActive (false);
+					CoinScore -= prise [index];
 					PlayerPrefs.SetInt ("coinscore", CoinScore);
 
 					gun2unlock = true;
 					PlayerPrefs.SetInt("gunlock",3);
 					gun2text.gameObject.SetActive(false);
 					for (int i = 0; i < 3; i++) {
-						if (i == temp) {
-							equip [temp].gameObject.SetActive (true);
+						if (i == index) {
+							equip [index].gameObject.SetActive (true);
 						} 
 						else {
 						}
@@ -195,13 +195,13 @@ public class SelectgunS : MonoBehaviour {
 
 				}
 
-			} else if (temp == 2 && !guns [2].transform.GetChild (0).transform.gameObject.activeInHierarchy) {
+			} else if (index == 2 && !guns [2].transform.GetChild (0).transform.gameObject.activeInHierarchy) {
 				for (int i = 0; i < 3; i++) {
-					if (i == temp) {
-						GunSlt = temp;
+					if (i == index) {
+						GunSlt = index;
 						PlayerPrefs.SetInt ("selectgun", GunSlt);
-						PlayerPrefs.SetInt("gunlock",temp+1);
-						equipped [temp].gameObject.SetActive (true);
+						PlayerPrefs.SetInt("gunlock",index+1);
+						equipped [index].gameObject.SetActive (true);
 					} else if (!guns [i].transform.GetChild (0).transform.gameObject.activeInHierarchy) {
 						equipped [i].gameObject.SetActive (false);
 

@@ -22,14 +22,14 @@ public class carmove : MonoBehaviour {
 
         // GetInt returns 0 when the key is missing, so the first car is shown until a car has been
         // equipped in the menu.
-        int get = PlayerPrefs.GetInt("selectcar");
-        Debug.Log(get);
+        int selectedcar = PlayerPrefs.GetInt("selectcar");
+        Debug.Log(selectedcar);
 
         for (int i = 0; i < cars.Length; i++)
         {
-            if (get == i)
+            if (selectedcar == i)
             {
-                cars[get].transform.gameObject.SetActive(true);
+                cars[selectedcar].transform.gameObject.SetActive(true);
             }
             else
             {

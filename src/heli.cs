@@ -95,24 +95,24 @@ public class heli : MonoBehaviour
     }
     public void rocketfire()
     {
-        GameObject temp =Instantiate(rocket, transform.GetChild(0).transform.position, Quaternion.identity);
-        temp.transform.LookAt(othercar.transform);
+        GameObject projectile =Instantiate(rocket, transform.GetChild(0).transform.position, Quaternion.identity);
+        projectile.transform.LookAt(othercar.transform);
         Vector3 ppos = othercar.transform.GetChild(0).transform.position;
-        Vector3 fpos = temp.transform.position;
+        Vector3 fpos = projectile.transform.position;
         Vector3 force = ppos - fpos;
 
         force.Normalize();
-       temp.transform.GetComponent<Rigidbody>().AddForce(force * 2000);
+       projectile.transform.GetComponent<Rigidbody>().AddForce(force * 2000);
     }
     public void bulletfire()
     {
-        GameObject temp = Instantiate(bullets, transform.GetChild(0).transform.position, Quaternion.identity);
-        temp.transform.LookAt(othercar.transform);
+        GameObject projectile = Instantiate(bullets, transform.GetChild(0).transform.position, Quaternion.identity);
+        projectile.transform.LookAt(othercar.transform);
         Vector3 ppos = othercar.transform.GetChild(0).transform.position;
-        Vector3 fpos = temp.transform.position;
+        Vector3 fpos = projectile.transform.position;
         Vector3 force = ppos - fpos;
 
         force.Normalize();
-        temp.transform.GetComponent<Rigidbody>().AddForce(force * 2000);
+        projectile.transform.GetComponent<Rigidbody>().AddForce(force * 2000);
     }
 }

@@ -11,10 +11,10 @@ public class testroad : MonoBehaviour {
     public GameObject previous,pechlyroad;
     public GameObject[] nextgenrated;
     /// <summary>
-    /// falto starts at 10, so the first pick is unrestricted unless the array has more than ten
+    /// lastpick starts at 10, so the first pick is unrestricted unless the array has more than ten
     /// entries.
     /// </summary>
-    int get, falto = 10;
+    int pick, lastpick = 10;
 
     
 	// Use this for initialization
@@ -35,22 +35,22 @@ public class testroad : MonoBehaviour {
             // The integer Random.Range excludes its upper bound, so picks run from 1 to Length-1.
             // The array needs at least three entries so that two indices are available and the
             // repeat check can move on.
-            get = Random.Range(1, nextgenrated.Length);
+            pick = Random.Range(1, nextgenrated.Length);
 
-        } while (falto == get);
+        } while (lastpick == pick);
 
-        falto = get;
+        lastpick = pick;
 
-        nextgenrated[get].transform.gameObject.SetActive(true);
-        nextgenrated[get].transform.position = new Vector3(pechlyroad.transform.position.x, pechlyroad.transform.position.y, pechlyroad.transform.position.z + 98);
+        nextgenrated[pick].transform.gameObject.SetActive(true);
+        nextgenrated[pick].transform.position = new Vector3(pechlyroad.transform.position.x, pechlyroad.transform.position.y, pechlyroad.transform.position.z + 98);
     }
 
     void OnTriggerExit(Collider col)
     {
-        // Uses get from the most recent trigger entry, so each exit should follow its own entry.
-        pechlyroad = nextgenrated[get];
+        // Uses pick from the most recent trigger entry, so each exit should follow its own entry.
+        pechlyroad = nextgenrated[pick];
         previous.transform.gameObject.SetActive(false);
-        previous = nextgenrated[get];
+        previous = nextgenrated[pick];
 
     }
     void OnCollisionEnter(Collision other)

@@ -19,7 +19,7 @@ public class weaponsoptns : MonoBehaviour {
         activegun(0);
 	}
 
-    public void activegun(int a)
+    public void activegun(int index)
     {
         // Incremented on every call, including the one from Start, so count is 1 after startup
         // even with no user action.
@@ -27,7 +27,7 @@ public class weaponsoptns : MonoBehaviour {
 
         for(int i = 0; i<gunsarray.Length; i++)
         {
-            if(a == i)
+            if(index == i)
             {
                 gunsarray[i].transform.gameObject.SetActive(true);
             }
