@@ -143,7 +143,7 @@ public class SelectgunS : MonoBehaviour {
 					}
 
 
-				} else if (index == 1 && !guns [1].transform.GetChild (0).transform.gameObject.activeInHierarchy) {
+				} else if (index == 1 && !guns [index].transform.GetChild (0).transform.gameObject.activeInHierarchy) {
 					for (int i = 0; i < 3; i++) {
 						if (i == index) {
 							GunSlt = index;
@@ -195,7 +195,7 @@ public class SelectgunS : MonoBehaviour {
 
 				}
 
-			} else if (index == 2 && !guns [2].transform.GetChild (0).transform.gameObject.activeInHierarchy) {
+			} else if (index == 2 && !guns [index].transform.GetChild (0).transform.gameObject.activeInHierarchy) {
 				for (int i = 0; i < 3; i++) {
 					if (i == index) {
 						GunSlt = index;
