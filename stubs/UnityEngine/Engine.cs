@@ -64,7 +64,7 @@ namespace UnityEngine
         public static void Frame()
         {
             frame++;
-            time += 0.02 * Time.timeScale;
+            time += Step * Time.timeScale;
             foreach (var body in Active().SelectMany(g => g.GetComponents<Rigidbody>())) body.Move();
             var scripts = Active().SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList();
             foreach (var s in scripts) if (!s.started && Runs(s)) { s.started = true; Send(s, "Start"); }
@@ -198,7 +198,7 @@ namespace UnityEngine
             bool trigger = (ca != null && ca.isTrigger) || (cb != null && cb.isTrigger);
             foreach (var (self, other, oc) in new[] { (a, b, cb), (b, a, ca) })
             {
-                object arg = trigger ? (object)(oc ?? other.AddComponent<Collider>())
+                object arg = trigger ? (oc ?? other.AddComponent<Collider>())
                     : new Collision(other, (a.transform.position + b.transform.position) / 2);
                 foreach (var s in self.GetComponents<MonoBehaviour>())
                     if (self.activeInHierarchy) Send(s, (trigger ? "OnTrigger" : "OnCollision") + phase, arg);
